@@ -1,0 +1,121 @@
+using System;
+using System.Windows.Forms;
+
+namespace assistant
+{
+    /// <summary>
+    /// Edits the memo of one named entry. Callers read memo after DialogResult.OK.
+    /// </summary>
+    public class fmMemo : Form
+    {
+        private System.Windows.Forms.Button btnBossKeyCancel;
+        private System.Windows.Forms.Button btnBossKeyOK;
+        private System.Windows.Forms.Label lbTitle;
+        private System.Windows.Forms.TextBox txtMemo;
+        private System.ComponentModel.IContainer components = null;
+
+        public string memo = "";
+
+        public fmMemo(string name, string curMemo)
+        {
+            InitializeComponent();
+
+            lbTitle.Text = string.Format("请输入[{0}]的备注信息", name);
+            txtMemo.Text = curMemo;
+        }
+
+        private void btnBossKeyOK_Click(object sender, EventArgs e)
+        {
+            // Trimmed, so whitespace-only input becomes "". Cancel leaves memo at its initial ""
+            // rather than curMemo.
+            memo = txtMemo.Text.Trim();
+            DialogResult = DialogResult.OK;
+        }
+
+        /// <summary>
+        /// Focus is set in Shown because the text box must be visible to take it.
+        /// </summary>
+        private void fmMemo_Shown(object sender, EventArgs e)
+        {
+            txtMemo.Focus();
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            this.btnBossKeyCancel = new System.Windows.Forms.Button();
+            this.btnBossKeyOK = new System.Windows.Forms.Button();
+            this.lbTitle = new System.Windows.Forms.Label();
+            this.txtMemo = new System.Windows.Forms.TextBox();
+            this.SuspendLayout();
+            // 
+            // btnBossKeyCancel
+            // 
+            this.btnBossKeyCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+            this.btnBossKeyCancel.Location = new System.Drawing.Point(210, 72);
+            this.btnBossKeyCancel.Name = "btnBossKeyCancel";
+            this.btnBossKeyCancel.Size = new System.Drawing.Size(75, 23);
+            this.btnBossKeyCancel.TabIndex = 20;
+            this.btnBossKeyCancel.Text = "取消";
+            this.btnBossKeyCancel.UseVisualStyleBackColor = true;
+            // 
+            // btnBossKeyOK
+            // 
+            this.btnBossKeyOK.Location = new System.Drawing.Point(106, 72);
+            this.btnBossKeyOK.Name = "btnBossKeyOK";
+            this.btnBossKeyOK.Size = new System.Drawing.Size(75, 23);
+            this.btnBossKeyOK.TabIndex = 19;
+            this.btnBossKeyOK.Text = "确定";
+            this.btnBossKeyOK.UseVisualStyleBackColor = true;
+            this.btnBossKeyOK.Click += new System.EventHandler(this.btnBossKeyOK_Click);
+            // 
+            // lbTitle
+            // 
+            this.lbTitle.AutoSize = true;
+            this.lbTitle.Location = new System.Drawing.Point(8, 8);
+            this.lbTitle.Name = "lbTitle";
+            this.lbTitle.Size = new System.Drawing.Size(131, 12);
+            this.lbTitle.TabIndex = 21;
+            this.lbTitle.Text = "请输入[{0}]的备注信息";
+            // 
+            // txtMemo
+            // 
+            this.txtMemo.Location = new System.Drawing.Point(8, 32);
+            this.txtMemo.Name = "txtMemo";
+            this.txtMemo.Size = new System.Drawing.Size(376, 21);
+            this.txtMemo.TabIndex = 22;
+            // 
+            // fmMemo
+            // 
+            this.AcceptButton = this.btnBossKeyOK;
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.CancelButton = this.btnBossKeyCancel;
+            this.ClientSize = new System.Drawing.Size(391, 114);
+            this.Controls.Add(this.txtMemo);
+            this.Controls.Add(this.lbTitle);
+            this.Controls.Add(this.btnBossKeyCancel);
+            this.Controls.Add(this.btnBossKeyOK);
+            this.Font = new System.Drawing.Font("新宋体", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
+            this.MaximizeBox = false;
+            this.MinimizeBox = false;
+            this.Name = "fmMemo";
+            this.ShowInTaskbar = false;
+            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
+            this.Text = "添加备注";
+            this.TopMost = true;
+            this.Shown += new System.EventHandler(this.fmMemo_Shown);
+            this.ResumeLayout(false);
+            this.PerformLayout();
+        }
+    }
+}
