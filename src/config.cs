@@ -47,6 +47,11 @@ namespace assistant
                 Array.Sort(files, (a, b) => string.CompareOrdinal(a.Name, b.Name));
                 foreach (FileInfo fi in files)
                 {
+                    // As the refresh does, a name needs an underscore after its first character.
+                    if (fi.Name.LastIndexOf('_') <= 0)
+                    {
+                        continue;
+                    }
                     clbAccount.Items.Add(fi.Name);
                     cbTemplate.Items.Add(fi.Name);
                 }

@@ -102,8 +102,8 @@ int main(int argc, char **argv)
         if (pid <= 0 || pid == self || !matches(pid, argv[1])) continue;
         long before = resident_kb(pid);
         long advised = page_out(pid);
-        printf("%d %ld kB -> %ld kB%s\n", pid, before, resident_kb(pid),
-               advised < 0 ? " (not paged out)" : "");
+        if (advised < 0) printf("%d %ld kB: not paged out\n", pid, before);
+        else printf("%d %ld kB -> %ld kB (%ld kB advised)\n", pid, before, resident_kb(pid), advised / 1024);
     }
     if (d) closedir(d);
     return 0;

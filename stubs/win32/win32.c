@@ -541,6 +541,7 @@ int RegisterHotKey(void *hwnd, int id, unsigned int mods, unsigned int vk)
         hk_dpy = XOpenDisplay(NULL);
         catch_errors();
         pthread_t t;
+        if (hk_dpy) post_atom = XInternAtom(hk_dpy, "_SWF_PostMessageAtom", False);
         if (!hk_dpy || pthread_create(&t, NULL, listen_keys, NULL) != 0) {
             pthread_mutex_unlock(&hk_lock);
             return 0;
