@@ -394,7 +394,6 @@ namespace assistant.tests
         {
             Open();
             NotifyIcon icon = Get<NotifyIcon>("notifyIcon");
-            Func<int, int, DialogResult> choose = (key, mod) => DialogResult.None;
             Action<int, int> pick = (key, mod) => Answer("fmHotKey", f =>
             {
                 ((fmHotKey)f).cbKey1.SelectedIndex = key;

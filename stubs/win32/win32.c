@@ -172,11 +172,15 @@ long WritePrivateProfileStringA(const char *section, const char *key, const char
         if (value && asprintf(&add, "%s=%s\n", key, value) < 0) add = NULL;
     } else if (value) {
         if (sec_start) {
-            cut_s = cut_e = sec_end;
             /* Keeps the new key before the blank lines that end the section. */
-            while (cut_s > sec_start && (cut_s[-1] == '\n' || cut_s[-1] == '\r') &&
-                   cut_s - 1 > sec_start && (cut_s[-2] == '\n' || cut_s[-2] == '\r')) cut_s--;
-            cut_e = cut_s;
+            const char *q = sec_end, *r;
+            while (q > sec_start && q[-1] == '\n') {
+                r = q - 1;
+                if (r > sec_start && r[-1] == '\r') r--;
+                if (r > sec_start && r[-1] == '\n') q = r;
+                else break;
+            }
+            cut_s = cut_e = q;
             if (cut_s > sec_start && cut_s[-1] != '\n') {
                 if (asprintf(&add, "\n%s=%s\n", key, value) < 0) add = NULL;
             } else if (asprintf(&add, "%s=%s\n", key, value) < 0) add = NULL;
@@ -184,6 +188,11 @@ long WritePrivateProfileStringA(const char *section, const char *key, const char
             const char *nl = (b.len && end[-1] != '\n') ? "\n" : "";
             if (asprintf(&add, "%s[%s]\n%s=%s\n", nl, section, key, value) < 0) add = NULL;
         }
+    }
+    if (cut_s == cut_e && !add) {
+        free(path);
+        free(b.text);
+        return 1;
     }
     f = fopen(path, "wb");
     free(path);
