@@ -34,8 +34,11 @@ DESKTOP = if [ -z "$$DISPLAY" ]; then export DISPLAY=:57; \
 	Xvfb :57 -screen 0 1280x1024x24 >/dev/null 2>&1 & sleep 1; \
 	trayer --edge top --align right --widthtype pixel --width 200 >/dev/null 2>&1 & sleep 1; fi
 
+# Mono now and then aborts while shutting down after the runner's summary, so the summary
+# decides: some tests ran and none failed.
 test: build
-	$(DESKTOP); cd $(TESTS) && mono assistant.tests.exe
+	$(DESKTOP); cd $(TESTS) && { mono assistant.tests.exe 2>&1; true; } | tee test.log
+	grep -Eq "Total: [1-9][0-9]*, Errors: 0, Failed: 0," $(TESTS)/test.log
 
 run: build
 	$(DESKTOP); cd $(APP) && mono assistant.exe
