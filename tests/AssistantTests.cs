@@ -270,6 +270,11 @@ namespace assistant.tests
             Assert.Contains("a_1.stc args: a_1.stc 1 1\n", Log);
             Assert.Contains("b_2.stc args: b_2.stc 1 0\n", Log);
             Assert.Equal(2, Get<List<fmAssistant.account>>("runList").Count);
+
+            // A refresh clears the rows and asks every client window found to report again.
+            Call("MenuItem_Refresh_Click");
+            Assert.True(WaitFor(() => Row(0)[1] == "挂机中" && Row(1)[1] == "暂停中"), Log);
+            Assert.Contains("a_1.stc command: report", Log);
         }
 
         // Job 8: batch close posts exit; the row clears on the client's exit report.
@@ -386,6 +391,22 @@ namespace assistant.tests
             Item("MenuItem_ColAct").Checked = true;
             Assert.Equal(65, act.Width);
             Assert.Equal(new[] { "角色名", "状态", "每日积分", "等级" }, shown());
+        }
+
+        // Job 11: docked at the right edge the window tucks away, and the pointer brings it back.
+        [Fact]
+        public void Docking_RightEdgeTucksAndReturns()
+        {
+            Open();
+            int screen = Screen.PrimaryScreen.Bounds.Width;
+            Form.Location = new Point(screen - Form.Width + 2, 200);
+            Set(Form, "pause", false);
+            Cursor.Position = new Point(10, 900);
+            Call("JudgeWinMouPosition_Tick");
+            Assert.Equal(screen - 3, Form.Left);
+            Cursor.Position = new Point(screen - 1, 300);
+            Call("JudgeWinMouPosition_Tick");
+            Assert.Equal(screen - Form.Width, Form.Left);
         }
 
         // Job 11: the boss key chosen in fmHotKey hides and shows the window and the tray icon.

@@ -99,7 +99,7 @@ namespace mm2game
             return Ini(section, null, file).Split(new char[] { '\0' }, StringSplitOptions.RemoveEmptyEntries);
         }
 
-        /// <summary>Reads every section of its save file and logs what it read.</summary>
+        /// <summary>Reads every section of its save file, as text for the log.</summary>
         string ReadSettings()
         {
             string file = Path.Combine(Path.Combine(dir, "account"), savefn);
