@@ -1871,6 +1871,7 @@ namespace assistant
             }
             // Options and row order are saved on every close, whichever way the form was closed.
             save();
+            notifyIcon.Visible = false;
         }
 
         //清理八爪内存

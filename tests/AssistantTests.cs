@@ -504,7 +504,7 @@ namespace assistant.tests
             c.Dispose();
         }
 
-        // Job 15: closing writes option.ini.
+        // Job 15: closing writes option.ini and takes the tray icon down.
         [Fact]
         public void CloseSavesSettings()
         {
@@ -515,6 +515,7 @@ namespace assistant.tests
             Assert.Equal("1", ini.Read("AssSet", "accCount"));
             Assert.Equal("a_1.stc|False", ini.Read("AssAccount", "0"));
             Assert.True(Util.exited);
+            Assert.False(Get<NotifyIcon>("notifyIcon").Visible);
         }
     }
 }
