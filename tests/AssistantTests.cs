@@ -393,11 +393,21 @@ namespace assistant.tests
             Assert.Equal(new[] { "角色名", "状态", "每日积分", "等级" }, shown());
         }
 
-        // Job 11: docked at the right edge the window tucks away, and the pointer brings it back.
+        // Job 11: docked at the top or right edge the window tucks away, and the pointer on that
+        // edge brings it back.
         [Fact]
-        public void Docking_RightEdgeTucksAndReturns()
+        public void Docking_EdgesTuckAndReturn()
         {
             Open();
+            Form.Location = new Point(0, 0);
+            Set(Form, "pause", false);
+            Cursor.Position = new Point(10, 900);
+            Call("JudgeWinMouPosition_Tick");
+            Assert.Equal(-(Form.Height - 3), Form.Top);
+            Cursor.Position = new Point(500, 1);
+            Call("JudgeWinMouPosition_Tick");
+            Assert.Equal(0, Form.Top);
+
             int screen = Screen.PrimaryScreen.Bounds.Width;
             Form.Location = new Point(screen - Form.Width + 2, 200);
             Set(Form, "pause", false);

@@ -468,6 +468,27 @@ int WindowFromPoint(int x, int y)
                child) {
             found = from = child;
         }
+        /* Windows counts a form's frame in its window; Mono, with no window manager, draws
+         * none, so a form tucked at the top or left edge leaves nothing drawn where Windows
+         * leaves its frame's last pixels. There the topmost shown form whose Handle (the first
+         * child of a root child), taken unclipped, holds the point gives that Handle. */
+        Window r, p, *kids = NULL;
+        unsigned int n = 0;
+        if (!found && XQueryTree(d, DefaultRootWindow(d), &r, &p, &kids, &n)) {
+            while (!found && n-- > 0) {
+                Window *sub = NULL;
+                unsigned int m = 0;
+                XWindowAttributes top, in;
+                if (XGetWindowAttributes(d, kids[n], &top) && top.map_state == IsViewable &&
+                    XQueryTree(d, kids[n], &r, &p, &sub, &m) && m > 0 &&
+                    XGetWindowAttributes(d, sub[0], &in) &&
+                    x >= top.x + in.x && x < top.x + in.x + in.width &&
+                    y >= top.y + in.y && y < top.y + in.y + in.height)
+                    found = sub[0];
+                if (sub) XFree(sub);
+            }
+        }
+        if (kids) XFree(kids);
     }
     pthread_mutex_unlock(&dpy_lock);
     return (int)found;
