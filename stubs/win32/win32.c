@@ -257,6 +257,16 @@ static Window parent_of(Display *d, Window w, Window *root)
     return parent;
 }
 
+/* A form's Handle: the first child of its whole window (a child of the root); 0 if none. */
+static Window first_child(Display *d, Window w)
+{
+    Window r, p, *kids = NULL, c = 0;
+    unsigned int n = 0;
+    if (XQueryTree(d, w, &r, &p, &kids, &n) && n > 0) c = kids[0];
+    if (kids) XFree(kids);
+    return c;
+}
+
 typedef int (*WNDENUMPROC)(void *hwnd, int lparam);
 
 int EnumWindows(WNDENUMPROC proc, int lparam)
@@ -268,11 +278,8 @@ int EnumWindows(WNDENUMPROC proc, int lparam)
     if (d && XQueryTree(d, DefaultRootWindow(d), &r, &p, &kids, &n)) {
         list = calloc(n + 1, sizeof(Window));
         for (i = 0; i < n; i++) {
-            Window r2, p2, *sub = NULL;
-            unsigned int m = 0;
-            list[i] = kids[i];
-            if (XQueryTree(d, kids[i], &r2, &p2, &sub, &m) && m > 0) list[i] = sub[0];
-            if (sub) XFree(sub);
+            list[i] = first_child(d, kids[i]);
+            if (!list[i]) list[i] = kids[i];
         }
     }
     if (kids) XFree(kids);
@@ -476,16 +483,13 @@ int WindowFromPoint(int x, int y)
         unsigned int n = 0;
         if (!found && XQueryTree(d, DefaultRootWindow(d), &r, &p, &kids, &n)) {
             while (!found && n-- > 0) {
-                Window *sub = NULL;
-                unsigned int m = 0;
+                Window h;
                 XWindowAttributes top, in;
                 if (XGetWindowAttributes(d, kids[n], &top) && top.map_state == IsViewable &&
-                    XQueryTree(d, kids[n], &r, &p, &sub, &m) && m > 0 &&
-                    XGetWindowAttributes(d, sub[0], &in) &&
+                    (h = first_child(d, kids[n])) && XGetWindowAttributes(d, h, &in) &&
                     x >= top.x + in.x && x < top.x + in.x + in.width &&
                     y >= top.y + in.y && y < top.y + in.y + in.height)
-                    found = sub[0];
-                if (sub) XFree(sub);
+                    found = h;
             }
         }
         if (kids) XFree(kids);
