@@ -44,6 +44,8 @@ namespace assistant
             {
                 MessageBox.Show("女神联盟2八爪多开助理已经在运行中了...", "多开助理", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             }
+            // Keeps the mutex, and with it the name, alive until the form has closed.
+            GC.KeepAlive(MMGameBotMutex);
         }
     }
 }

@@ -75,7 +75,7 @@ namespace assistant {
 			pause = true;
 			if(!File.Exists(exeFile)){
 				MessageBox.Show("女神联盟2八爪主程序丢失，请重新下载完整版本。");
-				Application.Exit();
+				Environment.Exit(0);
 			}
 		}
 
@@ -162,6 +162,7 @@ namespace assistant {
 								// row as stopped again.
 								if(r[1] == "exit"){
 									this.runList.Remove(tmpacc);
+									tmpacc.status = "";
 									this.lvAccount.Items[i].SubItems[1].Text = "";
 									this.lvAccount.Items[i].SubItems[2].Text = "";
 									this.lvAccount.Items[i].SubItems[3].Text = "";
@@ -1072,7 +1073,7 @@ namespace assistant {
 					Util.delay(10);
 				}else{
 					if(status == "启动中"){
-						return;
+						break;
 					}
 					account acc = (account)lvi.Tag;
 					if(acc.handle != 0){
@@ -1331,9 +1332,9 @@ namespace assistant {
 						RunMainExe(acc);
 						this.loginOK = false;
 						// Launches one helper at a time and pumps messages every 10 ms until it
-						// reports "run" or "zanting". If it never does, the loop waits until the
-						// form closes.
-						while(!this.loginOK){
+						// reports "run" or "zanting", or about 15 seconds pass.
+						int wait = 0;
+						while(!this.loginOK && wait++ < 1500){
 							Application.DoEvents();
 							System.Threading.Thread.Sleep(10);
 						}

@@ -277,12 +277,12 @@ namespace assistant
             load();
             // Keeps the form from tucking against an edge until the cursor has been over it once.
             pause = true;
-            // With no client there is nothing to launch, so a message is shown and
-            // Application.Exit is called.
+            // With no client there is nothing to launch, so a message is shown and the process
+            // ends before the form opens.
             if (!File.Exists(exeFile))
             {
                 MessageBox.Show("女神联盟2八爪主程序丢失，请重新下载完整版本。");
-                Application.Exit();
+                Environment.Exit(0);
             }
         }
 
@@ -1587,6 +1587,7 @@ namespace assistant
                                 if (ss[1] == "exit")
                                 {
                                     runList.Remove(acct);
+                                    acct.status = "";
                                     lvAccount.Items[i].SubItems[1].Text = "";
                                     lvAccount.Items[i].SubItems[2].Text = "";
                                     lvAccount.Items[i].SubItems[3].Text = "";
