@@ -616,7 +616,7 @@ namespace assistant
             this.MenuItem_ColVIP.Name = "MenuItem_ColVIP";
             this.MenuItem_ColVIP.Size = new System.Drawing.Size(118, 22);
             this.MenuItem_ColVIP.Text = "VIP";
-            this.MenuItem_ColVIP.CheckedChanged += new System.EventHandler(this.vIPToolStripMenuItem_CheckedChanged);
+            this.MenuItem_ColVIP.CheckedChanged += new System.EventHandler(this.MenuItem_ColVIP_CheckedChanged);
             // 
             // MenuItem_ColShengWang
             // 
@@ -626,7 +626,7 @@ namespace assistant
             this.MenuItem_ColShengWang.Name = "MenuItem_ColShengWang";
             this.MenuItem_ColShengWang.Size = new System.Drawing.Size(118, 22);
             this.MenuItem_ColShengWang.Text = "体力";
-            this.MenuItem_ColShengWang.CheckedChanged += new System.EventHandler(this.声望ToolStripMenuItem_CheckedChanged);
+            this.MenuItem_ColShengWang.CheckedChanged += new System.EventHandler(this.MenuItem_ColShengWang_CheckedChanged);
             // 
             // MenuItem_ColDiamond
             // 
@@ -2833,7 +2833,7 @@ namespace assistant
             lvAccount.Refresh();
         }
 
-        private void vIPToolStripMenuItem_CheckedChanged(object sender, EventArgs e)
+        private void MenuItem_ColVIP_CheckedChanged(object sender, EventArgs e)
         {
             // Handler for the VIP column; it follows the same placement rule after status, act and
             // level.
@@ -2863,7 +2863,7 @@ namespace assistant
             lvAccount.Refresh();
         }
 
-        private void 声望ToolStripMenuItem_CheckedChanged(object sender, EventArgs e)
+        private void MenuItem_ColShengWang_CheckedChanged(object sender, EventArgs e)
         {
             // Places the ShengWang column after status, act, level and VIP.
             if (MenuItem_ColShengWang.Checked)

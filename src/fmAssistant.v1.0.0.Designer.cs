@@ -413,7 +413,7 @@ namespace assistant
 			this.MenuItem_ColVIP.Name = "MenuItem_ColVIP";
 			this.MenuItem_ColVIP.Size = new System.Drawing.Size(124, 22);
 			this.MenuItem_ColVIP.Text = "VIP";
-			this.MenuItem_ColVIP.CheckedChanged += new System.EventHandler(this.vIPToolStripMenuItem_CheckedChanged);
+			this.MenuItem_ColVIP.CheckedChanged += new System.EventHandler(this.MenuItem_ColVIP_CheckedChanged);
 			// 
 			// MenuItem_ColShengWang
 			// 
@@ -423,7 +423,7 @@ namespace assistant
 			this.MenuItem_ColShengWang.Name = "MenuItem_ColShengWang";
 			this.MenuItem_ColShengWang.Size = new System.Drawing.Size(124, 22);
 			this.MenuItem_ColShengWang.Text = "体力";
-			this.MenuItem_ColShengWang.CheckedChanged += new System.EventHandler(this.声望ToolStripMenuItem_CheckedChanged);
+			this.MenuItem_ColShengWang.CheckedChanged += new System.EventHandler(this.MenuItem_ColShengWang_CheckedChanged);
 			// 
 			// MenuItem_ColDiamond
 			// 

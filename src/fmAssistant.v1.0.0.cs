@@ -1552,7 +1552,7 @@ namespace assistant {
 			base.WndProc(ref m);
 		}
 
-		private void vIPToolStripMenuItem_CheckedChanged(object sender, EventArgs e)
+		private void MenuItem_ColVIP_CheckedChanged(object sender, EventArgs e)
 		{
 			if(this.MenuItem_ColVIP.Checked){
 				this.colVip.Width = 60;
@@ -1574,7 +1574,7 @@ namespace assistant {
 			this.lvAccount.Refresh();
 		}
 
-		private void 声望ToolStripMenuItem_CheckedChanged(object sender, EventArgs e)
+		private void MenuItem_ColShengWang_CheckedChanged(object sender, EventArgs e)
 		{
 			if(this.MenuItem_ColShengWang.Checked){
 				this.colShengWang.Width = 60;
