@@ -1247,7 +1247,7 @@ namespace assistant
             // the result is the outermost window there. The docking timer compares this result
             // with the form's Handle to tell whether the cursor is over any part of the form,
             // child controls included.
-            nint MouseHwnd = (nint)WindowFromPoint(x, y);
+            nint MouseHwnd = WindowFromPoint(x, y);
             CurrentHandle = MouseHwnd;
             while (MouseHwnd != IntPtr.Zero)
             {
@@ -1285,7 +1285,6 @@ namespace assistant
                         account acc1 = (account)it.Tag;
                         if (acc1.savefn == PaiZhiList[i])
                         {
-                            acc1 = (account)it.Tag;
                             if (acc1.handle != 0)
                             {
                                 PostMessage((nint)acc1.handle, WM_USER + 0x4D, 0, 0);
@@ -1554,10 +1553,9 @@ namespace assistant
             {
                 try
                 {
-                    var typeToCast = default(COPYDATASTRUCT).GetType();
                     // Copies the structure that lParam points to. That data is valid only during
                     // this call, so the text is split right away.
-                    var stcData = (COPYDATASTRUCT)m.GetLParam(typeToCast);
+                    var stcData = (COPYDATASTRUCT)m.GetLParam(typeof(COPYDATASTRUCT));
 
                     string[] ss = stcData.lpData.Split('|');
 
@@ -2037,8 +2035,7 @@ namespace assistant
                         server = s
                     };
                     acc.serverCN = acc.server;
-                    string memo = new IniFile(AccPath() + "\\" + fi.Name).Read("memo", "memo", "");
-                    acc.memo = memo;
+                    acc.memo = new IniFile(AccPath() + "\\" + fi.Name).Read("memo", "memo", "");
                     acc.bind = new IniFile(AccPath() + "\\" + fi.Name).Read("bind", "bind", "");
                     rList.Add(acc);
                 }
@@ -2283,9 +2280,8 @@ namespace assistant
             // f becomes true when at least one row is checked; without it, and without the
             // confirmation, nothing is deleted.
             bool f = false;
-            foreach (var item in lvAccount.Items)
+            foreach (ListViewItem it in lvAccount.Items)
             {
-                ListViewItem it = (ListViewItem)item;
                 if (it.Checked)
                 {
                     f = true;
@@ -2300,9 +2296,8 @@ namespace assistant
             {
                 if (DialogResult.OK == MessageBox.Show("你将删除勾选的账号的所有八爪设置。\r\n\r\n确认继续吗？", "删除账号", MessageBoxButtons.OKCancel, MessageBoxIcon.Question))
                 {
-                    foreach (var item in lvAccount.Items)
+                    foreach (ListViewItem it in lvAccount.Items)
                     {
-                        ListViewItem it = (ListViewItem)item;
                         if (it.Checked)
                         {
                             try
@@ -3402,7 +3397,7 @@ namespace assistant
             account acc = (account)it.Tag;
             acc.bind = "单开绑定";
             lvAccount.SelectedItems[0].Tag = acc;
-            new IniFile(AccPath() + "\\" + ((account)it.Tag).savefn).Write("bind", "bind", "单开绑定");
+            new IniFile(AccPath() + "\\" + acc.savefn).Write("bind", "bind", "单开绑定");
         }
 
         private void menuItemBind2_Click(object sender, EventArgs e)
@@ -3413,7 +3408,7 @@ namespace assistant
             account acc = (account)it.Tag;
             acc.bind = "多开绑定";
             lvAccount.SelectedItems[0].Tag = acc;
-            new IniFile(AccPath() + "\\" + ((account)it.Tag).savefn).Write("bind", "bind", "多开绑定");
+            new IniFile(AccPath() + "\\" + acc.savefn).Write("bind", "bind", "多开绑定");
         }
 
         private void menuItemBind0_Click(object sender, EventArgs e)
@@ -3424,7 +3419,7 @@ namespace assistant
             account acc = (account)it.Tag;
             acc.bind = "";
             lvAccount.SelectedItems[0].Tag = acc;
-            new IniFile(AccPath() + "\\" + ((account)it.Tag).savefn).Write("bind", "bind", "");
+            new IniFile(AccPath() + "\\" + acc.savefn).Write("bind", "bind", "");
         }
 
         private void MenuItem_Config_Click(object sender, EventArgs e)
