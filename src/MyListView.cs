@@ -21,9 +21,9 @@ namespace assistant
         {
             if (m.Msg == WM_LBUTTONDBLCLK)
             {
-                Point tagPOINT;
-                GetCursorPos(out tagPOINT);
-                Point point = this.PointToClient(tagPOINT);
+                Point screenPoint;
+                GetCursorPos(out screenPoint);
+                Point point = this.PointToClient(screenPoint);
                 ListViewItem item = this.GetItemAt(point.X, point.Y);
                 if (item != null)
                 {

@@ -53,13 +53,13 @@ namespace assistant
         /// </summary>
         public static void delay(int sec)
         {
-            long end = System.DateTime.Now.Ticks;
+            long start = System.DateTime.Now.Ticks;
 
             for(; !exited; ) 
             {
                 Application.DoEvents();
                 System.Threading.Thread.Sleep(10);
-                if (System.DateTime.Now.Ticks - end > Convert.ToInt64(sec) * 10000000)
+                if (System.DateTime.Now.Ticks - start > Convert.ToInt64(sec) * 10000000)
                 {
                     break;
                 }

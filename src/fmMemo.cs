@@ -8,8 +8,8 @@ namespace assistant
     /// </summary>
     public class fmMemo : Form
     {
-        private System.Windows.Forms.Button btnBossKeyCancel;
-        private System.Windows.Forms.Button btnBossKeyOK;
+        private System.Windows.Forms.Button btnMemoCancel;
+        private System.Windows.Forms.Button btnMemoOK;
         private System.Windows.Forms.Label lbTitle;
         private System.Windows.Forms.TextBox txtMemo;
         private System.ComponentModel.IContainer components = null;
@@ -24,7 +24,7 @@ namespace assistant
             txtMemo.Text = curMemo;
         }
 
-        private void btnBossKeyOK_Click(object sender, EventArgs e)
+        private void btnMemoOK_Click(object sender, EventArgs e)
         {
             // Trimmed, so whitespace-only input becomes "". Cancel leaves memo at its initial ""
             // rather than curMemo.
@@ -51,31 +51,31 @@ namespace assistant
 
         private void InitializeComponent()
         {
-            this.btnBossKeyCancel = new System.Windows.Forms.Button();
-            this.btnBossKeyOK = new System.Windows.Forms.Button();
+            this.btnMemoCancel = new System.Windows.Forms.Button();
+            this.btnMemoOK = new System.Windows.Forms.Button();
             this.lbTitle = new System.Windows.Forms.Label();
             this.txtMemo = new System.Windows.Forms.TextBox();
             this.SuspendLayout();
             // 
-            // btnBossKeyCancel
+            // btnMemoCancel
             // 
-            this.btnBossKeyCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
-            this.btnBossKeyCancel.Location = new System.Drawing.Point(210, 72);
-            this.btnBossKeyCancel.Name = "btnBossKeyCancel";
-            this.btnBossKeyCancel.Size = new System.Drawing.Size(75, 23);
-            this.btnBossKeyCancel.TabIndex = 20;
-            this.btnBossKeyCancel.Text = "取消";
-            this.btnBossKeyCancel.UseVisualStyleBackColor = true;
+            this.btnMemoCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+            this.btnMemoCancel.Location = new System.Drawing.Point(210, 72);
+            this.btnMemoCancel.Name = "btnMemoCancel";
+            this.btnMemoCancel.Size = new System.Drawing.Size(75, 23);
+            this.btnMemoCancel.TabIndex = 20;
+            this.btnMemoCancel.Text = "取消";
+            this.btnMemoCancel.UseVisualStyleBackColor = true;
             // 
-            // btnBossKeyOK
+            // btnMemoOK
             // 
-            this.btnBossKeyOK.Location = new System.Drawing.Point(106, 72);
-            this.btnBossKeyOK.Name = "btnBossKeyOK";
-            this.btnBossKeyOK.Size = new System.Drawing.Size(75, 23);
-            this.btnBossKeyOK.TabIndex = 19;
-            this.btnBossKeyOK.Text = "确定";
-            this.btnBossKeyOK.UseVisualStyleBackColor = true;
-            this.btnBossKeyOK.Click += new System.EventHandler(this.btnBossKeyOK_Click);
+            this.btnMemoOK.Location = new System.Drawing.Point(106, 72);
+            this.btnMemoOK.Name = "btnMemoOK";
+            this.btnMemoOK.Size = new System.Drawing.Size(75, 23);
+            this.btnMemoOK.TabIndex = 19;
+            this.btnMemoOK.Text = "确定";
+            this.btnMemoOK.UseVisualStyleBackColor = true;
+            this.btnMemoOK.Click += new System.EventHandler(this.btnMemoOK_Click);
             // 
             // lbTitle
             // 
@@ -95,15 +95,15 @@ namespace assistant
             // 
             // fmMemo
             // 
-            this.AcceptButton = this.btnBossKeyOK;
+            this.AcceptButton = this.btnMemoOK;
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.CancelButton = this.btnBossKeyCancel;
+            this.CancelButton = this.btnMemoCancel;
             this.ClientSize = new System.Drawing.Size(391, 114);
             this.Controls.Add(this.txtMemo);
             this.Controls.Add(this.lbTitle);
-            this.Controls.Add(this.btnBossKeyCancel);
-            this.Controls.Add(this.btnBossKeyOK);
+            this.Controls.Add(this.btnMemoCancel);
+            this.Controls.Add(this.btnMemoOK);
             this.Font = new System.Drawing.Font("新宋体", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
             this.MaximizeBox = false;

@@ -351,7 +351,7 @@ namespace assistant.tests
             Answer("fmMemo", f =>
             {
                 ((TextBox)f.Controls["txtMemo"]).Text = " 小号 ";
-                Invoke(f, "btnBossKeyOK_Click", f, EventArgs.Empty);
+                Invoke(f, "btnMemoOK_Click", f, EventArgs.Empty);
                 return DialogResult.None;
             }, () => Call("menuItemAddMemo_Click"));
             Assert.Equal("小号", Row(0)[14]);
