@@ -33,7 +33,7 @@ namespace assistant.tests
 
         string[] Names() { return List.Items.Cast<ListViewItem>().Select(i => i.Text).ToArray(); }
 
-        // Job 1 (with job 2): the window is built and load() has run.
+        // The window is built and load() has run.
         [Fact]
         public void Start_BuildsWindowAndLoadsOptions()
         {
@@ -47,7 +47,7 @@ namespace assistant.tests
             Assert.Equal("运行中/总数： 0/0", Get<ToolStripStatusLabel>("lbCount").Text);
         }
 
-        // Job 2: values written by save() come back through load().
+        // Values written by save() come back through load().
         [Fact]
         public void Settings_RoundTrip()
         {
@@ -86,7 +86,7 @@ namespace assistant.tests
             Assert.Equal(new[] { false, true }, List.Items.Cast<ListViewItem>().Select(i => i.Checked).ToArray());
         }
 
-        // Job 2: a malformed value ends loading silently; what came before it stays.
+        // A malformed value ends loading silently; what came before it stays.
         [Fact]
         public void Settings_MalformedValueEndsLoading()
         {
@@ -100,7 +100,7 @@ namespace assistant.tests
             Assert.False(List.Items[1].Checked);
         }
 
-        // Job 3: rows from account\*.stc; known rows keep order and checks, new ones sorted by server.
+        // Rows from account\*.stc; known rows keep order and checks, new ones sorted by server.
         [Fact]
         public void Refresh_ListsAccountFiles()
         {
@@ -130,7 +130,7 @@ namespace assistant.tests
             Assert.Equal("运行中/总数： 0/4", Get<ToolStripStatusLabel>("lbCount").Text);
         }
 
-        // Job 3: the menu refuses while the toolbar is busy.
+        // The menu refuses while the toolbar is busy.
         [Fact]
         public void Refresh_BusyGuard()
         {
@@ -139,7 +139,7 @@ namespace assistant.tests
             Assert.Equal("忙碌中，请稍候操作...", AnswerBox(DialogResult.OK, () => Call("MenuItem_Refresh_Click")));
         }
 
-        // Job 4: each state's row, colours and stats; the tray tooltip and the count.
+        // Each state's row, colours and stats; the tray tooltip and the count.
         [Fact]
         public void Reports_SetEachStatesRow()
         {
@@ -188,7 +188,7 @@ namespace assistant.tests
             Assert.Equal("运行中/总数： 0/2", Get<ToolStripStatusLabel>("lbCount").Text);
         }
 
-        // Job 4: a report with another field count, or for no row, changes nothing.
+        // A report with another field count, or for no row, changes nothing.
         [Fact]
         public void Reports_OtherFieldCountChangesNothing()
         {
@@ -200,7 +200,7 @@ namespace assistant.tests
             Assert.Equal(0, ((fmAssistant.account)List.Items[0].Tag).handle);
         }
 
-        // Job 14: one tray item per running account, removed when its client exits.
+        // One tray item per running account, removed when its client exits.
         [Fact]
         public void Tray_ItemsFollowRunningAccounts()
         {
@@ -223,7 +223,7 @@ namespace assistant.tests
             Assert.Equal(new Point(120, 90), Form.Location);
         }
 
-        // Job 5: a new client starts without arguments.
+        // A new client starts without arguments.
         [Fact]
         public void New_StartsClientWithoutArguments()
         {
@@ -232,7 +232,7 @@ namespace assistant.tests
             Assert.True(WaitFor(() => Log.Contains(" args: \n")), Log);
         }
 
-        // Job 6: select all and invert.
+        // Select all and invert.
         [Fact]
         public void SelectAllAndInvert()
         {
@@ -247,7 +247,7 @@ namespace assistant.tests
             Assert.Equal(new[] { false, true, false }, List.Items.Cast<ListViewItem>().Select(i => i.Checked).ToArray());
         }
 
-        // Job 7: batch login starts each checked account with savefn hide bind, through the client.
+        // Batch login starts each checked account with savefn hide bind, through the client.
         [Fact]
         public void BatchLogin_RowsReachRunWithClientNumbers()
         {
@@ -277,7 +277,7 @@ namespace assistant.tests
             Assert.Contains("a_1.stc command: report", Log);
         }
 
-        // Job 8: batch close posts exit; the row clears on the client's exit report.
+        // Batch close posts exit; the row clears on the client's exit report.
         [Fact]
         public void BatchClose_RowClearsOnExit()
         {
@@ -293,7 +293,7 @@ namespace assistant.tests
             Assert.Empty(Get<List<fmAssistant.account>>("runList"));
         }
 
-        // Job 9: after confirmation the checked accounts' files and rows go.
+        // After confirmation the checked accounts' files and rows go.
         [Fact]
         public void BatchDelete_RemovesCheckedFilesAndRows()
         {
@@ -313,7 +313,7 @@ namespace assistant.tests
             Assert.True(File.Exists(Acc("b_2.stc")));
         }
 
-        // Job 10: moves keep the selection's order.
+        // Moves keep the selection's order.
         [Fact]
         public void RowMenu_MovesKeepSelectionOrder()
         {
@@ -340,7 +340,7 @@ namespace assistant.tests
             Assert.Equal(new[] { "a", "b", "e", "d", "c" }, Names());
         }
 
-        // Job 10: memo and bind reach the row and the file; delete asks, then removes.
+        // Memo and bind reach the row and the file; delete asks, then removes.
         [Fact]
         public void RowMenu_MemoBindAndDelete()
         {
@@ -374,7 +374,7 @@ namespace assistant.tests
             Assert.False(File.Exists(Acc("a_1.stc")));
         }
 
-        // Job 11: a shown column takes its width and the place after the shown columns before it.
+        // A shown column takes its width and the place after the shown columns before it.
         [Fact]
         public void Columns_ShowHideRule()
         {
@@ -393,7 +393,7 @@ namespace assistant.tests
             Assert.Equal(new[] { "角色名", "状态", "每日积分", "等级" }, shown());
         }
 
-        // Job 11: docked at the top or right edge the window tucks away, and the pointer on that
+        // Docked at the top or right edge the window tucks away, and the pointer on that
         // edge brings it back.
         [Fact]
         public void Docking_EdgesTuckAndReturn()
@@ -419,7 +419,7 @@ namespace assistant.tests
             Assert.Equal(screen - Form.Width, Form.Left);
         }
 
-        // Job 11: the boss key chosen in fmHotKey hides and shows the window and the tray icon.
+        // The boss key chosen in fmHotKey hides and shows the window and the tray icon.
         [Fact]
         public void BossKey_TogglesWindowAndTrayIcon()
         {
@@ -454,7 +454,7 @@ namespace assistant.tests
             return ((System.Collections.IEnumerable)f.GetValue(null)).Cast<object>();
         }
 
-        // Job 12: the helper is written out and started, then the confirmation shows.
+        // The helper is written out and started, then the confirmation shows.
         [Fact]
         public void CleanMemory_WritesAndStartsHelper()
         {
@@ -466,7 +466,7 @@ namespace assistant.tests
             Assert.True(File.Exists(helper));
         }
 
-        // Job 13: batch settings copy the template's settings and the running clients reload.
+        // Batch settings copy the template's settings and the running clients reload.
         [Fact]
         public void BatchSettings_CopyAndBroadcast()
         {
@@ -500,7 +500,7 @@ namespace assistant.tests
             Assert.True(WaitFor(() => Log.Contains("u_2.stc command: reload") && Log.Contains("fb=1 x=2")), Log);
         }
 
-        // Job 13: with nothing checked the dialog warns and stays open.
+        // With nothing checked the dialog warns and stays open.
         [Fact]
         public void BatchSettings_NothingCheckedWarns()
         {
@@ -514,7 +514,7 @@ namespace assistant.tests
             c.Dispose();
         }
 
-        // Job 15: closing writes option.ini and takes the tray icon down.
+        // Closing writes option.ini and takes the tray icon down.
         [Fact]
         public void CloseSavesSettings()
         {
