@@ -133,28 +133,27 @@ namespace assistant {
 			if (m.Msg == WM_COPYDATA)
 			{
 				try{
-					Type mytype = new COPYDATASTRUCT().GetType();
-					COPYDATASTRUCT cd = (COPYDATASTRUCT)m.GetLParam(mytype);
+					COPYDATASTRUCT cd = (COPYDATASTRUCT)m.GetLParam(typeof(COPYDATASTRUCT));
 					string[] r = cd.lpData.Split(new char[] { '|' });
 					// Only exactly 14 fields are handled. A 14-field message that matches no row
 					// falls through without reaching base.DefWndProc.
 					if(r.Length == 14){
 						for(int i=0;i<this.lvAccount.Items.Count; i++){
-							account tmpacc = (account)((ListViewItem)this.lvAccount.Items[i]).Tag;
+							account tmpacc = (account)this.lvAccount.Items[i].Tag;
 							// Position of this account in runList, matched by player name and
 							// server. If it is absent, -1 becomes 0, so the updated entry is
 							// inserted at the front. Otherwise it goes back to its old place.
 							int j = this.runList.FindIndex(delegate(account a)
 							                               {
-							                               	return (a.playerName == (string)((account)tmpacc).playerName)
-							                               		&& (a.server == (string)((account)tmpacc).server);
+							                               	return (a.playerName == tmpacc.playerName)
+							                               		&& (a.server == tmpacc.server);
 							                               });
 							if(j < 0){
 								j = 0;
 							}
 							// Rows are matched by save file name only. Refresh stores savefn as a
 							// bare file name, so this works without the directory.
-							if(Path.GetFileName(tmpacc.savefn) == (string)r[0]){
+							if(Path.GetFileName(tmpacc.savefn) == r[0]){
 								// The handle is updated before branching, so every state,
 								// including exit, leaves the latest handle in the Tag.
 								tmpacc.handle = Convert.ToInt64(r[2]);
@@ -487,8 +486,8 @@ namespace assistant {
 						string[] tmp = iniUtil.Read("AssAccount",Convert.ToString(i)).Split(new char[] { '|' });
 						if(tmp.Length == 2){
 							account acc = new account();
-							acc.savefn = (string)tmp[0];
-							acc.check = Convert.ToBoolean((string)tmp[1]);
+							acc.savefn = tmp[0];
+							acc.check = Convert.ToBoolean(tmp[1]);
 							ListViewItem lvi = new ListViewItem();
 							lvi.Tag = acc;
 							lvi.Checked = acc.check;
@@ -1393,12 +1392,12 @@ namespace assistant {
 						server = "";
 					}
 					account acc = new account();
-					acc.savefn = (string)NextFile.Name;
-					acc.playerName = (string)playerName.Substring(0,st);
-					acc.server = (string)server;
+					acc.savefn = NextFile.Name;
+					acc.playerName = playerName.Substring(0,st);
+					acc.server = server;
 					acc.serverCN = acc.server;
 					memo = new IniFile(AccPath() + @"\" + NextFile.Name).Read(@"memo","memo","");
-					acc.memo = (string)memo;
+					acc.memo = memo;
 					accounts.Add(acc);
 				}
 			}
