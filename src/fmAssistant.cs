@@ -282,6 +282,7 @@ namespace assistant
             if (!File.Exists(exeFile))
             {
                 MessageBox.Show("女神联盟2八爪主程序丢失，请重新下载完整版本。");
+                notifyIcon.Visible = false;
                 Environment.Exit(0);
             }
         }
